@@ -1,0 +1,19 @@
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// Steers the cab with a finger on the left half of the screen: the centre of that half is
+/// straight ahead and its edges are full lock. With no finger there, the wheels straighten.
+/// </summary>
+[System.Serializable]
+public class tuchsteering : MonoBehaviour {
+	public virtual void Update () {
+		PlayerCar_Script.xAxis = 0;
+		float quarter = Screen.width / 4f;
+		foreach (Touch touch in Input.touches) {
+			if (touch.position.x < Screen.width / 2f) {
+				PlayerCar_Script.xAxis = Mathf.Clamp((touch.position.x - quarter) / quarter, -1, 1);
+			}
+		}
+	}
+}
