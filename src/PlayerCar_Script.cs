@@ -522,6 +522,8 @@ public class PlayerCar_Script : MonoBehaviour {
 			}
 
 		}
+		if(GUI.Button(CameraRect, string.Empty, CameraButtonStyle))
+			setCameraView();
 		
 		// The skin is set after the controls above are drawn, so it only affects controls drawn
 		// later.

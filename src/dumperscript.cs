@@ -314,7 +314,7 @@ public class dumperscript : MonoBehaviour
         }
 
         // In the play state Escape does nothing; from any end or pause dialog it returns to the
-        // "manu" scene.
+        // main menu, "manue".
         if (Input.GetKeyDown(KeyCode.Escape))
         {
             if (gmstate == gamestate.play)
@@ -322,7 +322,7 @@ public class dumperscript : MonoBehaviour
             }
             else
             {
-                Application.LoadLevel("manu");
+                Application.LoadLevel("manue");
             }
         }
 
@@ -678,6 +678,11 @@ public class dumperscript : MonoBehaviour
             }
         }
 
+        if (GUI.Button(CameraRect, string.Empty, CameraButtonStyle))
+        {
+            setCameraView();
+        }
+
         GUI.skin = mainskin;
     }
 
@@ -694,8 +699,7 @@ public class dumperscript : MonoBehaviour
                 string.Empty, LevelsButtonStyle))
             {
                 ShowAds.ShowStartApp();
-                // The end menus load "manue", a different scene name from the Escape path's
-                // "manu".
+                // The end menus load "manue", the main menu, as the Escape path does.
                 Application.LoadLevel("manue");
             }
 

@@ -124,6 +124,19 @@ public class CabTests
     }
 
     [Fact]
+    public void CameraButtonTogglesChaseAndCabView()
+    {
+        Load("cab");
+        Transform camera = GameObject.Find("Camera").transform;
+        Do("click 760 40", "run 0.05");
+        Assert.Equal(new Vector3(0, 15, -30), camera.position);
+        Do("click 760 40", "run 0.05");
+        Assert.Equal(new Vector3(-0.59f, 5.3f, 2.9f), camera.position);
+        Do("click 760 40", "run 0.05");
+        Assert.Equal(new Vector3(0, 15, -30), camera.position);
+    }
+
+    [Fact]
     public void FormatTimeGivesMinutesAndSeconds()
     {
         Assert.Equal("0:05", TimerFormat.FormatTime(5));

@@ -116,4 +116,30 @@ public class DumperTests
         Assert.Equal(new[] { "frame0", "frame1", "frame2", "frame0" }, shown);
         Assert.Equal(0.5f, times[3] - times[2], 3);
     }
+
+    [Fact]
+    public void CameraButtonCyclesThroughFourViews()
+    {
+        Load("dumper");
+        Transform camera = GameObject.Find("Camera").transform;
+        List<Vector3> positions = new List<Vector3>();
+        for (int click = 0; click < 5; click++)
+        {
+            Do("click 760 40", "run 0.05");
+            positions.Add(camera.position);
+        }
+        Assert.Equal(new Vector3(0, 12, -15), positions[0]);
+        Assert.Equal(new Vector3(0, 8, -20), positions[1]);
+        Assert.NotEqual(positions[1], positions[2]);
+        Assert.NotEqual(positions[2], positions[3]);
+        Assert.Equal(positions[0], positions[4]);
+    }
+
+    [Fact]
+    public void EscapeFromThePauseDialogLoadsTheMainMenu()
+    {
+        Load("dumper");
+        Do("click 30 30", "run 0.05", "key escape down", "run 0.05", "key escape up");
+        Assert.Equal("manue", Application.loadedLevelName);
+    }
 }
