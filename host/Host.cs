@@ -91,7 +91,7 @@ public static class Host
 
     private static void Show()
     {
-        GameObject player = GameObject.Find(cabName) ?? GameObject.Find(dumperName);
+        GameObject player = FindPlayer();
         string state = "level " + Application.loadedLevelName + " | time " + Format(Time.timeSinceLevelLoad)
             + " | timeScale " + Format(Time.timeScale);
         if (player != null)
@@ -110,9 +110,16 @@ public static class Host
         Console.WriteLine("gui: " + string.Join(", ", GUI.drawn));
     }
 
+    private static GameObject FindPlayer()
+    {
+        return GameObject.Find(cabName) ?? GameObject.Find(dumperName);
+    }
+
     private static GameObject Player()
     {
-        return GameObject.Find(cabName) ?? Named(dumperName);
+        GameObject player = FindPlayer();
+        if (player == null) throw new ArgumentException("no player in this level");
+        return player;
     }
 
     private static GameObject Named(string name)
