@@ -62,8 +62,9 @@ public static class Host
                 Named(words[1]).transform.position = new Vector3(Number(words[2]), Number(words[3]), Number(words[4]));
                 break;
             case "rpm":
+                Transform player = Player().transform;
                 foreach (string wheel in Levels.wheelNames)
-                    Player().transform.FindChild(wheel).GetComponent<WheelCollider>().rpm = Number(words[1]);
+                    player.FindChild(wheel).GetComponent<WheelCollider>().rpm = Number(words[1]);
                 break;
             case "hit":
                 Hit(Named(words[1]));

@@ -80,7 +80,7 @@ namespace UnityEngine
         public static bool Button(Rect position, string text, GUIStyle style)
         {
             drawn.Add(style.normal.background == null ? text : style.normal.background.name);
-            Vector2 offset = groups.Count == 0 ? new Vector2() : groups[groups.Count - 1];
+            Vector2 offset = Offset();
             Rect onScreen = new Rect(position.x + offset.x, position.y + offset.y, position.width, position.height);
             if (click == null || !onScreen.Contains(click.Value)) return false;
             click = null;
@@ -89,13 +89,18 @@ namespace UnityEngine
 
         public static void BeginGroup(Rect position)
         {
-            Vector2 offset = groups.Count == 0 ? new Vector2() : groups[groups.Count - 1];
+            Vector2 offset = Offset();
             groups.Add(new Vector2(offset.x + position.x, offset.y + position.y));
         }
 
         public static void EndGroup()
         {
             groups.RemoveAt(groups.Count - 1);
+        }
+
+        private static Vector2 Offset()
+        {
+            return groups.Count == 0 ? new Vector2() : groups[groups.Count - 1];
         }
     }
 }
