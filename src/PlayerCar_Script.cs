@@ -108,6 +108,8 @@ public class PlayerCar_Script : MonoBehaviour {
 		// Time.timeScale survives a level load, and every dialog sets it to 0, so a restarted or
 		// next level must set it back to 1 here.
 		Time.timeScale=1;
+		// isCrashed is static and survives a level load, whichever dialog button loaded it.
+		isCrashed=false;
 		w = Screen.width;
 		h = Screen.height;
 		TrailerParked=false;
@@ -214,8 +216,9 @@ public class PlayerCar_Script : MonoBehaviour {
 			BackRightWheel.brakeTorque = 0;
 
 		}
-		// Escape toggles pause. Pausing stores the current startTime, and resuming adds the time
-		// spent paused to timeDuration. Example: paused at 50 and resumed at 70 adds 20 seconds.
+		// Escape toggles pause. Pausing stores the current startTime, and resuming adds the level
+		// time spent paused, counted as startTime counts it, to timeDuration. The pause dialog sets
+		// timeScale to 0, so the level clock stands still and a pause costs no time.
 		if (Input.GetKeyDown (KeyCode.Escape)) 
 		
 				if (gmstate == egamestate.play)
@@ -229,7 +232,7 @@ public class PlayerCar_Script : MonoBehaviour {
 								{
 					isPaused=false;
 					gmstate = egamestate.play;
-					timeDuration +=  Time.timeSinceLevelLoad-timer;
+					timeDuration +=  (int)(Time.timeSinceLevelLoad+1)-timer;
 				}	
 		// Drag grows with speed. Example: 25 m/s gives a drag of 0.1.
 		rigidbody.drag= rigidbody.velocity.magnitude /250;
@@ -509,7 +512,7 @@ public class PlayerCar_Script : MonoBehaviour {
 			
 		
 		// The on-screen pause button does the same as Escape. It records startTime so that Resume
-		// can extend the deadline.
+		// charges no paused time.
 		if(GUI.Button(pauseRect, string.Empty, PausedButtonStyle))
 		{
 			isPaused = true;
@@ -615,7 +618,7 @@ public class PlayerCar_Script : MonoBehaviour {
 				gmstate=egamestate.play;
 				// Resuming adds the paused span to timeDuration, matching the pause handling in
 				// Update.
-				timeDuration += Time.timeSinceLevelLoad-timer;
+				timeDuration += (int)(Time.timeSinceLevelLoad+1)-timer;
 				Debug.Break();
 				Debug.Log(gameObject.name + " Pause");
 				

@@ -590,7 +590,7 @@ public class dumperscript : MonoBehaviour
             GUI.Box(new Rect(0.75f * w, 0.02f * h, 200f, 40f),
                 RuntimeServices.op_Addition("Time : ", TimerFormat.FormatTime(Etimer)), labels);
         }
-        else
+        else if (startTime >= timeDuration)
         {
             timeOver = true;
             print("time finished");
@@ -599,7 +599,6 @@ public class dumperscript : MonoBehaviour
         // A time-out is ignored once crashed, so the crash dialog wins.
         if (timeOver && !isCrashed)
         {
-            Object.Instantiate(admob);
             audio.Pause();
             ((Component) transform).rigidbody.Sleep();
             Time.timeScale = 0;
@@ -788,9 +787,9 @@ public class dumperscript : MonoBehaviour
                 isPaused = false;
                 gmstate = gamestate.play;
                 (((AudioSource) GameObject.Find("Camera").GetComponent(typeof(AudioSource)))).enabled = true;
-                // Extends the limit by the time spent paused: pausing with timer 51 and resuming
-                // at 71.0 seconds adds 20 seconds.
-                timeDuration += Time.timeSinceLevelLoad - (float) timer;
+                // Extends the limit by the level time spent paused, counted as startTime counts it;
+                // the clock stands still at timeScale 0, so a pause costs no time.
+                timeDuration += (int) (Time.timeSinceLevelLoad + 1) - timer;
             }
 
             if (GUI.Button(

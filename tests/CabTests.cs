@@ -73,7 +73,7 @@ public class CabTests
     }
 
     [Fact]
-    public void CrashShowsDialogASecondLaterAndRestartClearsIt()
+    public void CrashShowsDialogASecondLaterAndRestartOrMainMenuClearsIt()
     {
         Load("cab");
         float crashedAt = Time.time;
@@ -86,6 +86,11 @@ public class CabTests
         Do("click 300 220", "run 0.1");
         Assert.Equal("cab", Application.loadedLevelName);
         Assert.False(PlayerCar_Script.isCrashed);
+        Assert.False(Shows("failed-frame"));
+        Do("hit aicar", "run 1.5", "click 470 220", "run 0.1");
+        Assert.Equal("manue", Application.loadedLevelName);
+        Application.LoadLevel("cab");
+        Do("run 1.5");
         Assert.False(Shows("failed-frame"));
     }
 
@@ -102,7 +107,7 @@ public class CabTests
     }
 
     [Fact]
-    public void PauseStopsTimeAndResumeExtendsTheDeadlineByThePause()
+    public void PauseStopsTimeAndResumeKeepsTheDeadline()
     {
         Load("cab");
         PlayerCar_Script cab = Cab();
@@ -115,7 +120,7 @@ public class CabTests
         Do("click 250 220", "run 0.1");
         Assert.Equal(1f, Time.timeScale);
         Assert.False(Shows("pause-menu-frame"));
-        Assert.Equal(160 + pausedAt - cab.timer, cab.timeDuration, 4);
+        Assert.Equal(160, cab.timeDuration);
         Do("key escape down", "run 0.05", "key escape up", "run 0.05");
         Assert.True(Shows("pause-menu-frame"));
         Do("key escape down", "run 0.05", "key escape up");

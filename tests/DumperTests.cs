@@ -63,6 +63,8 @@ public class DumperTests
         Do("run 160");
         Assert.True(Dumper().timeOver);
         Assert.True(Shows("failed-frame"));
+        Do("run 1");
+        Assert.Single(PlayerLoop.scene, gameObject => gameObject.name == "admob(Clone)");
     }
 
     [Fact]

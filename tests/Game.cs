@@ -13,8 +13,7 @@ static class Game
     {
         Levels.Register();
         for (int finger = 1; finger <= 3; finger++) Input.Lift(finger);
-        // A crash or gear toggle of an earlier test would carry over, as statics do in Unity.
-        PlayerCar_Script.isCrashed = false;
+        // A gear toggle of an earlier test would carry over, as statics do in Unity.
         PlayerCar_Script.isParkingGear = true;
         dumperscript.isParkingGear = true;
         PlayerLoop.Load(PlayerLoop.levels.FindIndex(entry => entry.Key == level));

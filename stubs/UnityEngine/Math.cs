@@ -173,5 +173,10 @@ namespace UnityEngine
         {
             return value < min ? min : value > max ? max : value;
         }
+
+        public static float Min(float a, float b)
+        {
+            return Math.Min(a, b);
+        }
     }
 }

@@ -15,7 +15,10 @@ namespace UnityEngine
         /// </summary>
         public static readonly List<KeyValuePair<string, Action>> levels = new List<KeyValuePair<string, Action>>();
 
-        internal static readonly List<GameObject> scene = new List<GameObject>();
+        /// <summary>
+        /// The objects of the loaded level.
+        /// </summary>
+        public static readonly List<GameObject> scene = new List<GameObject>();
         private static readonly List<Pending> invokes = new List<Pending>();
         private static readonly List<Pending> routines = new List<Pending>();
         private static readonly List<Pending> destroys = new List<Pending>();
