@@ -215,8 +215,8 @@ public class dumperscript : MonoBehaviour
         leftBrakeLight.renderer.enabled = false;
         rightBrakeLight.renderer.enabled = false;
         Time.timeScale = 1;
-        w = (int) Screen.width;
-        h = (int) Screen.height;
+        w = Screen.width;
+        h = Screen.height;
         // TrailerParked is static too and is cleared here for the same reason.
         TrailerParked = false;
         ForwardButtonNormalText = (Texture) Resources.Load("accelerator");
@@ -255,27 +255,27 @@ public class dumperscript : MonoBehaviour
         // All on-screen rects are laid out for an 800x480 reference screen and scaled through
         // GetWidth/GetHeight. The pressed variants (…Rect1) are shorter and start lower, so the
         // button appears pushed in.
-        btnForwardRect = new Rect((float) GetWidth(720), (float) GetHeight(335), (float) GetWidth(60),
-            (float) GetHeight(139));
-        btnForwardRect1 = new Rect((float) GetWidth(720), (float) GetHeight(350), (float) GetWidth(60),
-            (float) GetHeight(125));
-        btnBackwardRect = new Rect((float) GetWidth(180), (float) GetHeight(40), (float) GetWidth(150),
-            (float) GetHeight(69));
-        tglbtnParkingRect = new Rect((float) GetWidth(660), (float) GetHeight(180), (float) GetWidth(130),
-            (float) GetHeight(130));
-        btnBrakeRect = new Rect((float) GetWidth(610), (float) GetHeight(405), (float) GetWidth(111),
-            (float) GetHeight(69));
-        btnBrakeRect1 = new Rect((float) GetWidth(610), (float) GetHeight(415), (float) GetWidth(111),
-            (float) GetHeight(59));
-        timeframeRect = new Rect((float) GetWidth(582), (float) GetHeight(1), (float) GetWidth(200),
-            (float) GetHeight(50));
-        GroupRect = new Rect(0f, 0f, (float) GetWidth(800), (float) GetHeight(480));
+        btnForwardRect = new Rect(GetWidth(720), GetHeight(335), GetWidth(60),
+            GetHeight(139));
+        btnForwardRect1 = new Rect(GetWidth(720), GetHeight(350), GetWidth(60),
+            GetHeight(125));
+        btnBackwardRect = new Rect(GetWidth(180), GetHeight(40), GetWidth(150),
+            GetHeight(69));
+        tglbtnParkingRect = new Rect(GetWidth(660), GetHeight(180), GetWidth(130),
+            GetHeight(130));
+        btnBrakeRect = new Rect(GetWidth(610), GetHeight(405), GetWidth(111),
+            GetHeight(69));
+        btnBrakeRect1 = new Rect(GetWidth(610), GetHeight(415), GetWidth(111),
+            GetHeight(59));
+        timeframeRect = new Rect(GetWidth(582), GetHeight(1), GetWidth(200),
+            GetHeight(50));
+        GroupRect = new Rect(0f, 0f, GetWidth(800), GetHeight(480));
         // Unlike the other rects, this one uses raw pixels and does not scale with the screen.
-        DialogBoxRect = new Rect((float) (Screen.width / 2 - 380), (float) (Screen.height / 2 - 250), 300f, 300f);
-        CameraRect = new Rect((float) GetWidth(730), (float) GetHeight(10), (float) GetWidth(60),
-            (float) GetHeight(59));
-        pauseRect = new Rect((float) GetWidth(10), (float) GetHeight(10), (float) GetWidth(60),
-            (float) GetHeight(59));
+        DialogBoxRect = new Rect(Screen.width / 2 - 380, Screen.height / 2 - 250, 300f, 300f);
+        CameraRect = new Rect(GetWidth(730), GetHeight(10), GetWidth(60),
+            GetHeight(59));
+        pauseRect = new Rect(GetWidth(10), GetHeight(10), GetWidth(60),
+            GetHeight(59));
         CameraViewChanged = false;
         cameraCurrentView = CameraAngles.Normal;
         labels.normal.textColor = Color.yellow;
@@ -365,15 +365,13 @@ public class dumperscript : MonoBehaviour
         // The truck counts as parked when its x and z are both within 3 units of the "parkingarea"
         // object; height is not checked. Both objects are looked up by name every frame and must
         // exist.
-        if (!((double) ((Component) go).transform.position.x > (double) (((Component) a).transform.position.x + 3)))
+        if (!(go.transform.position.x > a.transform.position.x + 3))
         {
-            if (!((double) ((Component) go).transform.position.x < (double) (((Component) a).transform.position.x - 3)))
+            if (!(go.transform.position.x < a.transform.position.x - 3))
             {
-                if (!((double) ((Component) go).transform.position.z >
-                      (double) (((Component) a).transform.position.z + 3)))
+                if (!(go.transform.position.z > a.transform.position.z + 3))
                 {
-                    if (!((double) ((Component) go).transform.position.z <
-                          (double) (((Component) a).transform.position.z - 3)))
+                    if (!(go.transform.position.z < a.transform.position.z - 3))
                     {
                         print("level completed");
                         levelCompleted = true;
@@ -479,7 +477,7 @@ public class dumperscript : MonoBehaviour
     {
         foreach (ContactPoint contactPoint in collision.contacts)
         {
-            if (((Component) contactPoint.otherCollider).tag.Equals("Aicar"))
+            if (contactPoint.otherCollider.tag.Equals("Aicar"))
             {
                 isCrashed = true;
             }
@@ -516,7 +514,7 @@ public class dumperscript : MonoBehaviour
         showgui();
         // Etimer is the remaining time in whole seconds: timeDuration 160 and startTime 41 show
         // 119.
-        Etimer = (int) (timeDuration - (double) startTime);
+        Etimer = (int) (timeDuration - startTime);
     }
 
     public virtual void showgui() //showgui
@@ -536,7 +534,7 @@ public class dumperscript : MonoBehaviour
             // Time.timeScale 0 stops physics and Time.time-driven motion; Sleep also halts the
             // body at once.
             Time.timeScale = 0;
-            ((Component) transform).rigidbody.Sleep();
+            transform.rigidbody.Sleep();
             // Progress is saved under the level's scene name, and the next level is unlocked under
             // the key "LockedLevel" plus its build index: finishing index 3 writes LockedLevel4 =
             // 4.
@@ -545,7 +543,7 @@ public class dumperscript : MonoBehaviour
                 Application.loadedLevel + 1);
             PlayerPrefs.Save();
             (((AudioSource) GameObject.Find("Camera").GetComponent(typeof(AudioSource)))).enabled = false;
-            score = (int) (timeDuration - (double) startTime);
+            score = (int) (timeDuration - startTime);
             audio.Pause();
             (((dumpertuchsteering) GetComponent(typeof(dumpertuchsteering)))).enabled = false;
             gmstate = gamestate.nonplay;
@@ -561,7 +559,7 @@ public class dumperscript : MonoBehaviour
         else if (isCrashed && !isPaused && !levelCompleted)
         {
             print("crashed");
-            ((Component) this).rigidbody.Sleep();
+            rigidbody.Sleep();
             audio.Pause();
             Time.timeScale = 0;
             gmstate = gamestate.nonplay;
@@ -600,7 +598,7 @@ public class dumperscript : MonoBehaviour
         if (timeOver && !isCrashed)
         {
             audio.Pause();
-            ((Component) transform).rigidbody.Sleep();
+            transform.rigidbody.Sleep();
             Time.timeScale = 0;
             (((dumpertuchsteering) GetComponent(typeof(dumpertuchsteering)))).enabled = false;
             gmstate = gamestate.nonplay;
@@ -618,7 +616,7 @@ public class dumperscript : MonoBehaviour
         if (isPaused && !timeOver && !isCrashed)
         {
             audio.Pause();
-            ((Component) transform).rigidbody.Sleep();
+            transform.rigidbody.Sleep();
             Time.timeScale = 0;
             (((dumpertuchsteering) GetComponent(typeof(dumpertuchsteering)))).enabled = false;
             gmstate = gamestate.nonplay;
@@ -667,7 +665,7 @@ public class dumperscript : MonoBehaviour
             // timer records the countdown position at pause; Resume adds the pause length to
             // timeDuration so paused time is not charged.
             timer = startTime;
-            ((Component) transform).rigidbody.Sleep();
+            transform.rigidbody.Sleep();
             (((AudioSource) GameObject.Find("Camera").GetComponent(typeof(AudioSource)))).enabled = false;
             if (isMenuAds)
             {
@@ -690,11 +688,11 @@ public class dumperscript : MonoBehaviour
         if (dialog == Dialogs.Success)
         {
             GUI.BeginGroup(GroupRect);
-            GUI.DrawTexture(new Rect((float) GetWidth(180), (float) GetHeight(40), (float) GetWidth(440),
-                    (float) GetHeight(334)),
+            GUI.DrawTexture(new Rect(GetWidth(180), GetHeight(40), GetWidth(440),
+                    GetHeight(334)),
                 TitleTexture);
             if (GUI.Button(
-                new Rect((float) GetWidth(210), (float) GetHeight(280), (float) GetWidth(100), (float) GetHeight(40)),
+                new Rect(GetWidth(210), GetHeight(280), GetWidth(100), GetHeight(40)),
                 string.Empty, LevelsButtonStyle))
             {
                 ShowAds.ShowStartApp();
@@ -703,14 +701,14 @@ public class dumperscript : MonoBehaviour
             }
 
             if (GUI.Button(
-                new Rect((float) GetWidth(210), (float) GetHeight(230), (float) GetWidth(100), (float) GetHeight(40)),
+                new Rect(GetWidth(210), GetHeight(230), GetWidth(100), GetHeight(40)),
                 string.Empty, RestartButtonStyle))
             {
                 Application.LoadLevel(Application.loadedLevelName);
             }
 
             if (GUI.Button(
-                new Rect((float) GetWidth(210), (float) GetHeight(185), (float) GetWidth(120), (float) GetHeight(40)),
+                new Rect(GetWidth(210), GetHeight(185), GetWidth(120), GetHeight(40)),
                 string.Empty, NextButtonStyle))
             {
                 // Next loads the following build index; on the last level that index may not
@@ -726,11 +724,11 @@ public class dumperscript : MonoBehaviour
 
             GUI.BeginGroup(GroupRect);
             GUI.DrawTexture(
-                new Rect((float) GetWidth(180), (float) GetHeight(40), (float) GetWidth(440), (float) GetHeight(334)),
+                new Rect(GetWidth(180), GetHeight(40), GetWidth(440), GetHeight(334)),
                 levelfailedtxture);
             (((AudioSource) GameObject.Find("Camera").GetComponent(typeof(AudioSource)))).enabled = false;
             if (GUI.Button(
-                new Rect((float) GetWidth(210), (float) GetHeight(250), (float) GetWidth(100), (float) GetHeight(54)),
+                new Rect(GetWidth(210), GetHeight(250), GetWidth(100), GetHeight(54)),
                 string.Empty, RestartButtonStyle))
             {
                 Application.LoadLevel(Application.loadedLevelName);
@@ -741,7 +739,7 @@ public class dumperscript : MonoBehaviour
             }
 
             if (GUI.Button(
-                new Rect((float) GetWidth(210), (float) GetHeight(180), (float) GetWidth(100), (float) GetHeight(54)),
+                new Rect(GetWidth(210), GetHeight(180), GetWidth(100), GetHeight(54)),
                 string.Empty, LevelsButtonStyle))
             {
                 ShowAds.ShowStartApp();
@@ -754,18 +752,18 @@ public class dumperscript : MonoBehaviour
         {
             GUI.BeginGroup(GroupRect);
             GUI.DrawTexture(
-                new Rect((float) GetWidth(180), (float) GetHeight(40), (float) GetWidth(440), (float) GetHeight(334)),
+                new Rect(GetWidth(180), GetHeight(40), GetWidth(440), GetHeight(334)),
                 levelfailedtxture);
             (((AudioSource) GameObject.Find("Camera").GetComponent(typeof(AudioSource)))).enabled = false;
             if (GUI.Button(
-                new Rect((float) GetWidth(210), (float) GetHeight(250), (float) GetWidth(100), (float) GetHeight(54)),
+                new Rect(GetWidth(210), GetHeight(250), GetWidth(100), GetHeight(54)),
                 string.Empty, RestartButtonStyle))
             {
                 Application.LoadLevel(Application.loadedLevelName);
             }
 
             if (GUI.Button(
-                new Rect((float) GetWidth(210), (float) GetHeight(180), (float) GetWidth(100), (float) GetHeight(54)),
+                new Rect(GetWidth(210), GetHeight(180), GetWidth(100), GetHeight(54)),
                 string.Empty, LevelsButtonStyle))
             {
                 ShowAds.ShowStartApp();
@@ -777,11 +775,11 @@ public class dumperscript : MonoBehaviour
         else if (dialog == Dialogs.Paused)
         {
             GUI.BeginGroup(GroupRect);
-            GUI.DrawTexture(new Rect((float) GetWidth(180), (float) GetHeight(40), (float) GetWidth(440),
-                    (float) GetHeight(334)),
+            GUI.DrawTexture(new Rect(GetWidth(180), GetHeight(40), GetWidth(440),
+                    GetHeight(334)),
                 LevelPausedTexture);
             if (GUI.Button(
-                new Rect((float) GetWidth(210), (float) GetHeight(170), (float) GetWidth(120), (float) GetHeight(50)),
+                new Rect(GetWidth(210), GetHeight(170), GetWidth(120), GetHeight(50)),
                 string.Empty, ResumeButtonStyle))
             {
                 isPaused = false;
@@ -793,14 +791,14 @@ public class dumperscript : MonoBehaviour
             }
 
             if (GUI.Button(
-                new Rect((float) GetWidth(210), (float) GetHeight(220), (float) GetWidth(100), (float) GetHeight(50)),
+                new Rect(GetWidth(210), GetHeight(220), GetWidth(100), GetHeight(50)),
                 string.Empty, RestartButtonStyle))
             {
                 Application.LoadLevel(Application.loadedLevelName);
             }
 
             if (GUI.Button(
-                new Rect((float) GetWidth(210), (float) GetHeight(280), (float) GetWidth(100), (float) GetHeight(50)),
+                new Rect(GetWidth(210), GetHeight(280), GetWidth(100), GetHeight(50)),
                 string.Empty, LevelsButtonStyle))
             {
                 ShowAds.ShowStartApp();
@@ -822,52 +820,52 @@ public class dumperscript : MonoBehaviour
         {
             CameraViewChanged = true;
             cemratuch = true;
-            ((Component) ((Component) transform.FindChild("Camera")).transform).transform.position =
-                ((Component) transform).transform.position;
-            ((Component) ((Component) transform.FindChild("Camera")).transform).transform.rotation =
+            transform.FindChild("Camera").transform.position =
+                transform.position;
+            transform.FindChild("Camera").transform.rotation =
                 Quaternion.identity;
-            ((Component) ((Component) transform.FindChild("Camera")).transform).transform.rotation =
-                ((Component) transform).transform.rotation;
-            ((Component) ((Component) transform.FindChild("Camera")).transform).transform.Rotate(
+            transform.FindChild("Camera").transform.rotation =
+                transform.rotation;
+            transform.FindChild("Camera").transform.Rotate(
                 new Vector3(26.1409f, 369.7499f, 2.52682f));
-            ((Component) ((Component) transform.FindChild("Camera")).transform).transform.position =
-                ((Component) ((Component) transform.FindChild("Camera")).transform).transform.position +
-                ((Component) transform).transform.forward * (-15) + ((Component) transform).transform.up * 12;
+            transform.FindChild("Camera").transform.position =
+                transform.FindChild("Camera").transform.position +
+                transform.forward * -15 + transform.up * 12;
             cameraCurrentView = CameraAngles.BackView;
         }
         else if (cameraCurrentView == CameraAngles.BackView)
         {
             cemratuch = false;
-            ((Component) ((Component) transform.FindChild("Camera")).transform).transform.position =
-                ((Component) transform).transform.position;
-            ((Component) ((Component) transform.FindChild("Camera")).transform).transform.rotation =
+            transform.FindChild("Camera").transform.position =
+                transform.position;
+            transform.FindChild("Camera").transform.rotation =
                 Quaternion.identity;
-            ((Component) ((Component) transform.FindChild("Camera")).transform).transform.rotation =
-                ((Component) transform).transform.rotation;
-            ((Component) ((Component) transform.FindChild("Camera")).transform).transform.Rotate(
+            transform.FindChild("Camera").transform.rotation =
+                transform.rotation;
+            transform.FindChild("Camera").transform.Rotate(
                 new Vector3(13.1409f, 369.7499f, 1.52682f));
-            ((Component) ((Component) transform.FindChild("Camera")).transform).transform.position =
-                ((Component) ((Component) transform.FindChild("Camera")).transform).transform.position +
-                ((Component) transform).transform.forward * (-20) + ((Component) transform).transform.up * 8;
+            transform.FindChild("Camera").transform.position =
+                transform.FindChild("Camera").transform.position +
+                transform.forward * -20 + transform.up * 8;
             cameraCurrentView = CameraAngles.topview;
         }
         else if (cameraCurrentView == CameraAngles.topview)
         {
             cemratuch = false;
-            ((Component) ((Component) transform.FindChild("Camera")).transform).transform.Rotate(
+            transform.FindChild("Camera").transform.Rotate(
                 new Vector3(-21.80141f, 0f, 0f));
-            ((Component) ((Component) transform.FindChild("Camera")).transform).transform.Translate(
+            transform.FindChild("Camera").transform.Translate(
                 new Vector3(0f, 14f, 8f));
-            ((Component) ((Component) transform.FindChild("Camera")).transform).transform.Rotate(
+            transform.FindChild("Camera").transform.Rotate(
                 new Vector3(70f, 0f, 0f));
             cameraCurrentView = CameraAngles.steeringview;
         }
         else if (cameraCurrentView == CameraAngles.steeringview)
         {
             cemratuch = false;
-            ((Component) ((Component) transform.FindChild("Camera")).transform).transform.Translate(
+            transform.FindChild("Camera").transform.Translate(
                 new Vector3(-5.8f, 20f, 20.08f));
-            ((Component) ((Component) transform.FindChild("Camera")).transform).transform.Rotate(
+            transform.FindChild("Camera").transform.Rotate(
                 new Vector3(75.7f, 177.5075f, -4.945145e-06f));
             cameraCurrentView = CameraAngles.Normal;
             CameraViewChanged = false;
