@@ -293,8 +293,8 @@ public class dumperscript : MonoBehaviour
 
     public virtual void Update() //Update
     {
-        GameObject a = GameObject.Find("parkingarea");
-        GameObject go = GameObject.Find("truck");
+        GameObject parkingArea = GameObject.Find("parkingarea");
+        GameObject truck = GameObject.Find("truck");
         if (isPaused)
         {
         }
@@ -365,13 +365,13 @@ public class dumperscript : MonoBehaviour
         // The truck counts as parked when its x and z are both within 3 units of the "parkingarea"
         // object; height is not checked. Both objects are looked up by name every frame and must
         // exist.
-        if (!(go.transform.position.x > a.transform.position.x + 3))
+        if (!(truck.transform.position.x > parkingArea.transform.position.x + 3))
         {
-            if (!(go.transform.position.x < a.transform.position.x - 3))
+            if (!(truck.transform.position.x < parkingArea.transform.position.x - 3))
             {
-                if (!(go.transform.position.z > a.transform.position.z + 3))
+                if (!(truck.transform.position.z > parkingArea.transform.position.z + 3))
                 {
-                    if (!(go.transform.position.z < a.transform.position.z - 3))
+                    if (!(truck.transform.position.z < parkingArea.transform.position.z - 3))
                     {
                         print("level completed");
                         levelCompleted = true;
@@ -437,7 +437,7 @@ public class dumperscript : MonoBehaviour
 
         // Trackers to end are first copied to a separate list, because EndTracking removes them
         // from trackers and that list cannot change while it is being enumerated.
-        ArrayList list = new ArrayList();
+        ArrayList doneTrackers = new ArrayList();
         IEnumerator enumerator4 = UnityRuntimeServices.GetEnumerator(trackers);
         while (enumerator4.MoveNext())
         {
@@ -450,12 +450,12 @@ public class dumperscript : MonoBehaviour
             tracker = (dumperTouchTracker) obj7;
             if (!tracker.isDirty)
             {
-                list.Add(tracker);
+                doneTrackers.Add(tracker);
                 UnityRuntimeServices.Update(enumerator4, tracker);
             }
         }
 
-        IEnumerator enumerator5 = UnityRuntimeServices.GetEnumerator(list);
+        IEnumerator enumerator5 = UnityRuntimeServices.GetEnumerator(doneTrackers);
         while (enumerator5.MoveNext())
         {
             object obj8 = enumerator5.Current;
@@ -490,10 +490,10 @@ public class dumperscript : MonoBehaviour
     /// </summary>
     public virtual dumperTouchTracker BeginTracking(Touch touch) //BeginTracking
     {
-        dumperTouchTracker dumperTouchTracker2 = new dumperTouchTracker(touch);
-        trackers.Add(dumperTouchTracker2);
-        trackerLookup[touch.fingerId] = dumperTouchTracker2;
-        return dumperTouchTracker2;
+        dumperTouchTracker tracker = new dumperTouchTracker(touch);
+        trackers.Add(tracker);
+        trackerLookup[touch.fingerId] = tracker;
+        return tracker;
     }
 
     public virtual void EndTracking(dumperTouchTracker tracker) //EndTracking
@@ -886,32 +886,32 @@ public class dumperscript : MonoBehaviour
     {
         if (!(EngineRPM < MaxEngineRPM))
         {
-            int num = CurrentGear;
+            int AppropriateGear = CurrentGear;
             for (int i = 0; i < GearRatio.Length; i++)
             {
                 if (!(FrontLeftWheel.rpm * GearRatio[i] >= MaxEngineRPM))
                 {
-                    num = i;
+                    AppropriateGear = i;
                     break;
                 }
             }
 
-            CurrentGear = num;
+            CurrentGear = AppropriateGear;
         }
 
         if (!(EngineRPM > MinEngineRPM))
         {
-            int num2 = CurrentGear;
-            for (int num3 = GearRatio.Length - 1; num3 >= 0; num3--)
+            int AppropriateGear = CurrentGear;
+            for (int j = GearRatio.Length - 1; j >= 0; j--)
             {
-                if (!(FrontLeftWheel.rpm * GearRatio[num3] <= MinEngineRPM))
+                if (!(FrontLeftWheel.rpm * GearRatio[j] <= MinEngineRPM))
                 {
-                    num2 = num3;
+                    AppropriateGear = j;
                     break;
                 }
             }
 
-            CurrentGear = num2;
+            CurrentGear = AppropriateGear;
         }
     }
 
@@ -921,8 +921,8 @@ public class dumperscript : MonoBehaviour
     /// </summary>
     public virtual int GetHeight(float value) //GetHeight
     {
-        float num = value * 100 / 480;
-        return UnityBuiltins.parseInt(Screen.height * num / 100);
+        float percentage = value * 100 / 480;
+        return UnityBuiltins.parseInt(Screen.height * percentage / 100);
     }
 
     /// <summary>
@@ -931,8 +931,8 @@ public class dumperscript : MonoBehaviour
     /// </summary>
     public virtual int GetWidth(float value) //GetWidth
     {
-        float num = value * 100 / 800;
-        return UnityBuiltins.parseInt(Screen.width * num / 100);
+        float percentage = value * 100 / 800;
+        return UnityBuiltins.parseInt(Screen.width * percentage / 100);
     }
 
     public virtual void leadboltwall() //leadboltwall
