@@ -194,12 +194,12 @@ public class dumperscript : MonoBehaviour
 
     public GameObject admob;
 
-    public virtual void Awake() //Awake
+    public virtual void Awake()
     {
         startTime = (int) Time.time;
     }
 
-    public virtual void Start() //Start
+    public virtual void Start()
     {
         levelCompleted = false;
         timeOver = false;
@@ -291,7 +291,7 @@ public class dumperscript : MonoBehaviour
         audio.PlayDelayed(2);
     }
 
-    public virtual void Update() //Update
+    public virtual void Update()
     {
         GameObject parkingArea = GameObject.Find("parkingarea");
         GameObject truck = GameObject.Find("truck");
@@ -473,7 +473,7 @@ public class dumperscript : MonoBehaviour
     /// <summary>
     /// Touching any collider tagged "Aicar" counts as a crash, whatever the impact speed.
     /// </summary>
-    public virtual void OnCollisionEnter(Collision collision) //OnCollisionEnter
+    public virtual void OnCollisionEnter(Collision collision)
     {
         foreach (ContactPoint contactPoint in collision.contacts)
         {
@@ -488,7 +488,7 @@ public class dumperscript : MonoBehaviour
     /// Each new tracker is stored in both the list, for per-frame passes, and the lookup, for
     /// access by fingerId; EndTracking must undo both.
     /// </summary>
-    public virtual dumperTouchTracker BeginTracking(Touch touch) //BeginTracking
+    public virtual dumperTouchTracker BeginTracking(Touch touch)
     {
         dumperTouchTracker tracker = new dumperTouchTracker(touch);
         trackers.Add(tracker);
@@ -496,7 +496,7 @@ public class dumperscript : MonoBehaviour
         return tracker;
     }
 
-    public virtual void EndTracking(dumperTouchTracker tracker) //EndTracking
+    public virtual void EndTracking(dumperTouchTracker tracker)
     {
         tracker.End();
         trackers.Remove(tracker);
@@ -509,7 +509,7 @@ public class dumperscript : MonoBehaviour
     /// OnGUI runs even while Time.timeScale is 0, so the end and pause dialogs keep drawing and
     /// reacting after the game freezes.
     /// </summary>
-    public virtual void OnGUI() //OnGUI
+    public virtual void OnGUI()
     {
         showgui();
         // Etimer is the remaining time in whole seconds: timeDuration 160 and startTime 41 show
@@ -517,7 +517,7 @@ public class dumperscript : MonoBehaviour
         Etimer = (int) (timeDuration - startTime);
     }
 
-    public virtual void showgui() //showgui
+    public virtual void showgui()
     {
         if (gmstate == gamestate.play)
         {
@@ -624,7 +624,7 @@ public class dumperscript : MonoBehaviour
         }
     }
 
-    public virtual void playstate() //playstate
+    public virtual void playstate()
     {
         if (!(audio.isPlaying))
         {
@@ -683,7 +683,7 @@ public class dumperscript : MonoBehaviour
         GUI.skin = mainskin;
     }
 
-    public virtual void ShowDialog(Dialogs dialog) //ShowDialog
+    public virtual void ShowDialog(Dialogs dialog)
     {
         if (dialog == Dialogs.Success)
         {
@@ -814,7 +814,7 @@ public class dumperscript : MonoBehaviour
     /// Normal. The first two set an absolute pose from the truck. The last two only rotate and
     /// translate from the current pose, so they rely on the step before.
     /// </summary>
-    public virtual void setCameraView() //setCameraView
+    public virtual void setCameraView()
     {
         if (cameraCurrentView == CameraAngles.Normal)
         {
@@ -873,7 +873,7 @@ public class dumperscript : MonoBehaviour
         }
     }
 
-    public virtual void loadDisplayAd() //loadDisplayAd
+    public virtual void loadDisplayAd()
     {
     }
 
@@ -882,7 +882,7 @@ public class dumperscript : MonoBehaviour
     /// Downshift picks the highest gear still above MinEngineRPM. If no gear fits, the current one
     /// is kept. Both checks may run in one call, and the second one wins.
     /// </summary>
-    public virtual void ShiftGears() //ShiftGears
+    public virtual void ShiftGears()
     {
         if (!(EngineRPM < MaxEngineRPM))
         {
@@ -919,7 +919,7 @@ public class dumperscript : MonoBehaviour
     /// Maps a y value on the 480-high reference screen to pixels: 240 on a 1080-high screen gives
     /// 540. The result is truncated to an int.
     /// </summary>
-    public virtual int GetHeight(float value) //GetHeight
+    public virtual int GetHeight(float value)
     {
         float percentage = value * 100 / 480;
         return UnityBuiltins.parseInt(Screen.height * percentage / 100);
@@ -929,17 +929,17 @@ public class dumperscript : MonoBehaviour
     /// Maps an x value on the 800-wide reference screen to pixels: 720 on a 1600-wide screen gives
     /// 1440.
     /// </summary>
-    public virtual int GetWidth(float value) //GetWidth
+    public virtual int GetWidth(float value)
     {
         float percentage = value * 100 / 800;
         return UnityBuiltins.parseInt(Screen.width * percentage / 100);
     }
 
-    public virtual void leadboltwall() //leadboltwall
+    public virtual void leadboltwall()
     {
     }
 
-    public virtual void Main() //Main
+    public virtual void Main()
     {
     }
 }
