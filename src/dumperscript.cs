@@ -402,71 +402,71 @@ public class dumperscript : MonoBehaviour
         IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(trackers);
         while (enumerator.MoveNext())
         {
-            object obj5 = enumerator.Current;
-            if (!(obj5 is dumperTouchTracker))
+            object current = enumerator.Current;
+            if (!(current is dumperTouchTracker))
             {
-                obj5 = RuntimeServices.Coerce(obj5, typeof(dumperTouchTracker));
+                current = RuntimeServices.Coerce(current, typeof(dumperTouchTracker));
             }
 
-            tracker = (dumperTouchTracker) obj5;
+            tracker = (dumperTouchTracker) current;
             tracker.Clean();
             UnityRuntimeServices.Update(enumerator, tracker);
         }
 
         foreach (Touch touch in Input.touches)
         {
-            dumperTouchTracker tracker2;
+            dumperTouchTracker fingerTracker;
             // A fingerId with a null entry (never seen, or cleared in EndTracking) gets a fresh
             // tracker.
-            object obj6 = trackerLookup[touch.fingerId];
-            if (!(obj6 is dumperTouchTracker))
+            object entry = trackerLookup[touch.fingerId];
+            if (!(entry is dumperTouchTracker))
             {
-                obj6 = RuntimeServices.Coerce(obj6, typeof(dumperTouchTracker));
+                entry = RuntimeServices.Coerce(entry, typeof(dumperTouchTracker));
             }
 
-            tracker2 = (dumperTouchTracker) obj6;
-            if (tracker2 != null)
+            fingerTracker = (dumperTouchTracker) entry;
+            if (fingerTracker != null)
             {
-                tracker2.Update(touch);
+                fingerTracker.Update(touch);
             }
             else
             {
-                tracker2 = BeginTracking(touch);
+                fingerTracker = BeginTracking(touch);
             }
         }
 
         // Trackers to end are first copied to a separate list, because EndTracking removes them
         // from trackers and that list cannot change while it is being enumerated.
         ArrayList doneTrackers = new ArrayList();
-        IEnumerator enumerator4 = UnityRuntimeServices.GetEnumerator(trackers);
-        while (enumerator4.MoveNext())
+        IEnumerator checkEnumerator = UnityRuntimeServices.GetEnumerator(trackers);
+        while (checkEnumerator.MoveNext())
         {
-            object obj7 = enumerator4.Current;
-            if (!(obj7 is dumperTouchTracker))
+            object current = checkEnumerator.Current;
+            if (!(current is dumperTouchTracker))
             {
-                obj7 = RuntimeServices.Coerce(obj7, typeof(dumperTouchTracker));
+                current = RuntimeServices.Coerce(current, typeof(dumperTouchTracker));
             }
 
-            tracker = (dumperTouchTracker) obj7;
+            tracker = (dumperTouchTracker) current;
             if (!tracker.isDirty)
             {
                 doneTrackers.Add(tracker);
-                UnityRuntimeServices.Update(enumerator4, tracker);
+                UnityRuntimeServices.Update(checkEnumerator, tracker);
             }
         }
 
-        IEnumerator enumerator5 = UnityRuntimeServices.GetEnumerator(doneTrackers);
-        while (enumerator5.MoveNext())
+        IEnumerator doneEnumerator = UnityRuntimeServices.GetEnumerator(doneTrackers);
+        while (doneEnumerator.MoveNext())
         {
-            object obj8 = enumerator5.Current;
-            if (!(obj8 is dumperTouchTracker))
+            object current = doneEnumerator.Current;
+            if (!(current is dumperTouchTracker))
             {
-                obj8 = RuntimeServices.Coerce(obj8, typeof(dumperTouchTracker));
+                current = RuntimeServices.Coerce(current, typeof(dumperTouchTracker));
             }
 
-            tracker = (dumperTouchTracker) obj8;
+            tracker = (dumperTouchTracker) current;
             EndTracking(tracker);
-            UnityRuntimeServices.Update(enumerator5, tracker);
+            UnityRuntimeServices.Update(doneEnumerator, tracker);
         }
     }
 
