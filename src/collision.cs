@@ -1,8 +1,8 @@
 using UnityEngine; using System.Collections; using Boo.Lang.Runtime; using UnityScript.Lang; [System.Serializable]
 public class collision : MonoBehaviour {
-public AudioClip drumsound; public GameObject explosion; public GameObject truck; public bool exploded; public bool Isobjectcreate = true; public bool Isfog; SmoothFollow smothfollow; public float Timer; public float Timer_Delay = 2.5F; float MaxFogDensity = .01f; float FogMultiper; float FogDensity = .001f; public collision (){
+public AudioClip drumsound; public GameObject explosion; public GameObject truck; public bool exploded; public bool Isobjectcreate = true; public bool Isfog; SmoothFollow smothfollow; public float Timer; public float Timer_Delay = 2.5F; float MaxFogDensity = .01f; float FogStep; float FogDensity = .001f; public collision (){
 // Per-frame fog step, about 0.0067. From 0.001 the density reaches 0.0077, then the 0.01 cap.
-FogMultiper = MaxFogDensity / 1.5f;
+FogStep = MaxFogDensity / 1.5f;
 }
 public virtual void  Start (){
 Isfog = false;
@@ -11,7 +11,7 @@ smothfollow = Camera.main.GetComponent(typeof(SmoothFollow)) as SmoothFollow;
 }
  public virtual void  Update (){
 if(Isfog){
-if(!(FogDensity > MaxFogDensity))FogDensity = Mathf.Min(FogDensity + FogMultiper, MaxFogDensity);
+if(!(FogDensity > MaxFogDensity))FogDensity = Mathf.Min(FogDensity + FogStep, MaxFogDensity);
 }
 RenderSettings.fogDensity = FogDensity;
 }
