@@ -8,7 +8,7 @@ using UnityEngine;
 [Serializable]
 public class dumpertuchsteering : MonoBehaviour
 {
-    public virtual void Update() //Update
+    public virtual void Update()
     {
         dumperscript.xAxis = 0;
         float quarter = Screen.width / 4f;
